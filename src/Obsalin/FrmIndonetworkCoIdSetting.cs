@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using AngleSharp.Dom;
+
+using GoogledAddress.Classes;
+using Sunny.UI;
+using Obsalin;
+using Microsoft.Web.WebView2.WinForms;
+using Microsoft.Web.WebView2.Core;
+using Obsalin.Class;
+using Obsalin.Serenity.Entities.Biz;
+using System.Net.Http.Headers;
+using System.Net.Http;
+using Mapster;
+using Serenity.Data.Mapping;
+using Newtonsoft.Json;
+
+namespace Obsalin
+{
+    public partial class FrmIndonetworkCoIdSetting : UIEditForm
+    {
+    }
+    public class AppSession
+    {
+        public string Code { get; set; }
+
+        public string Name { get; set; }
+
+        public string LastProcess { get; set; }
+
+        public string SearchKeyword { get; set; }
+
+        public string Category { get; set; }
+
+        public int TargetLimit { get; set; }
+
+        public bool IsDebug { get; set; }
+
+        public bool IsLoadImage { get; set; }
+
+        public int Page { get; set; }
+
+        public int ScrollKe { get; set; }
+
+        public bool IsProcessing { get; set; }
+
+        public bool IsStopScroll { get; set; }
+
+        public AppSettings Cfg { get; set; }
+
+        public List<LeadTarget> Targets { get; set; }
+
+        public List<Lead> Results { get; set; }
+
+        public List<Log> Logs { get; set; }
+
+        public List<string> ListIds { get; set; }
+
+        public List<string> ListIdsStr { get; set; }
+
+        public int JmlInsert { get; set; }
+
+        public int JmlUpdate { get; set; }
+
+        public int JmlIgnored { get; set; }
+
+        public DateTime LastUpdate { get; set; }
+
+        public AppSession(string code, string name, AppSettings cfg)
+        {
+            Code = code;
+            Name = name;
+            LastProcess = "";
+            SearchKeyword = "";
+            Category = global::Module1.SERT("", 1638685181);
+            TargetLimit = 10;
+            IsDebug = false;
+            IsLoadImage = false;
+            Page = 1;
+            ScrollKe = 1;
+            IsProcessing = false;
+            IsStopScroll = false;
+            Cfg = cfg;
+            Targets = new List<LeadTarget>();
+            Results = new List<Lead>();
+            Logs = new List<Log>();
+            ListIds = new List<string>();
+            ListIdsStr = new List<string>();
+            JmlInsert = 0;
+            JmlUpdate = 0;
+            JmlIgnored = 0;
+            LastUpdate = DateTime.UtcNow;
+        }
+
+        public void SetData(List<Lead> results, List<Log> logs)
+        {
+            Results = results;
+            Logs = logs;
+            LastUpdate = DateTime.UtcNow;
+        }
+    }
+}
