@@ -20,26 +20,34 @@ namespace Obsalin
                 "\u87a9r1r8d37bd2e4a746797r2827e20f93r",
                 927676454))
             {
-                Category.Enabled = false;
-                LimitResults.Enabled = false;
-                SaveToList.Enabled = false;
-                BtnOtherOptions.Enabled = false;
-                BtnActions.Enabled = false;
-
-                Progres.Visible = true;
-                BtnExportToExcel.Visible = false;
-
-                Session.IsProcessing = true;
-                Session.IsStopScroll = true;
-
-                BtnProses.Text = BaseConfig<CT>.Current.Stop;
-                BtnProses.Enabled = true;
-
-                timerSaveSetting.Enabled = true;
-                timerSaveToDb.Enabled = true;
-
+                ButtonForProcessing();
                 GetDetail();
             }
+        }
+
+        /// <summary>The window's running state.</summary>
+        private void ButtonForProcessing()
+        {
+            Category.Enabled = false;
+            LimitResults.Enabled = false;
+            SaveToList.Enabled = false;
+            BtnOtherOptions.Enabled = false;
+            BtnActions.Enabled = false;
+
+            Progres.Visible = true;
+            BtnExportToExcel.Visible = false;
+
+            Session.IsProcessing = true;
+            Session.IsStopScroll = true;
+
+            BtnProses.Text = BaseConfig<CT>.Current.Stop;
+            BtnProses.Enabled = true;
+
+            timerSaveSetting.Enabled = true;
+            timerSaveToDb.Enabled = true;
+
+            Progres.Maximum = Session.TargetLimit;
+            Progres.Value = Result.Datas.Count;
         }
         private void StopTimerWaiting()
         {
@@ -51,9 +59,9 @@ namespace Obsalin
             if (string.IsNullOrEmpty(Session!.Cfg.FilterUrls) == false)
             {
                 var urls = Session.Cfg.FilterUrls.Split(
-                    Module1.SERT(
+                    new[] { Module1.SERT(
                         "\u782C",
-                        1158838352), 
+                        1158838352) }, 
                     StringSplitOptions.None);
 
                 Browser!.InitFilterUrl(

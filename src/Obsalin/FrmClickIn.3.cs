@@ -6,8 +6,6 @@ using System.Windows.Forms;
 
 namespace Obsalin
 {
-    [ComVisible(true)]
-    [ClassInterface(ClassInterfaceType.AutoDual)]
     public partial class FrmClickIn : FrmWithCallBack
     {
         async void FrmClickIn_Load(object sender, EventArgs e)
@@ -23,7 +21,7 @@ namespace Obsalin
                 this.IsLastSessionNotCompleted = false;
                 var continueLastSession = this.ShowAskDialog(
                     Module1.SERT(@"", 1243215914),
-                    BaseConfig<CT>.Current.SessionNotCompleted.Replace(Module1.SERT(@"", 1060738447), this.ToolName),
+                    BaseConfig<CT>.Current.SessionNotCompleted,
                     UIStyle.Orange,
                     true);
 

@@ -79,6 +79,118 @@ namespace Obsalin
 				StopScrape();
 			}
 		}
+
+		/// <summary>Adds each person listed on the page and not seen before to the targets, and keeps the next page's link.</summary>
+		private async Task GetList()
+		{
+			var page = Parser.ParseDocument(await Driver.GetContentAsync());
+			var pageUrl = Browser.WebView.Source;
+			foreach (var item in page.QuerySelectorAll(Selector("ListItem", ".resume-card")))
+			{
+				var link = item.QuerySelector(Selector("ListLink", "a.resume-name"));
+				var url = link == null ? null : new Uri(pageUrl, link.GetAttribute("href")).ToString();
+				if (url == null || Session.ListIds.Contains(url))
+				{
+					continue;
+				}
+				Session.ListIds.Add(url);
+				Session.Targets.Add(new LeadTarget
+				{
+					Name = link.TextContent.Trim(),
+					Url = url,
+					Location = item.QuerySelector(Selector("ListLocation", ".resume-location"))?.TextContent.Trim(),
+				});
+			}
+			var next = page.QuerySelector(Selector("NextPage", "a.next-page"))?.GetAttribute("href");
+			Session.NextUrl = next == null ? null : new Uri(pageUrl, next).ToString();
+			AddLog($"Page {Session.Page}: {Session.Targets.Count} people to open", "List");
+		}
+
+		/// <summary>Opens each target's page and makes its lead, then goes on to the next page.</summary>
+		private async void GetDetail()
+		{
+			try
+			{
+				Session.LastProcess = Module1.SERT("\u87a9r1r8d37bd2e4a746797r2827e20f93r", 927676454);
+				while (Session.Targets.Count > 0)
+				{
+					var target = Session.Targets[0];
+					var interval = new RandomGenerator().RandomNumber(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax);
+					ShowWaiting(interval);
+					if (!await DelayAndCheckIsStillProcessing(interval * 1000) || !Session.IsProcessing)
+					{
+						return;
+					}
+					Browser.WebView.Source = new Uri(target.Url);
+					var page = Parser.ParseDocument(await Driver.GetContentAsync());
+					string Read(string name, string selector) => page.QuerySelector(Selector(name, selector))?.TextContent.Trim() ?? "";
+					var lead = new Lead
+					{
+						Name = Read("DetailName", ".profile-name"),
+						Phone = Read("DetailPhone", ".profile-phone"),
+						Email = Read("DetailEmail", ".profile-email"),
+						Location = Read("DetailLocation", ".profile-location"),
+						Url = target.Url,
+					};
+					if (ApplyPhoneRules(lead))
+					{
+						Result.Datas.Add(lead);
+						Result.AdaPerubahan = true;
+						CountNewMessage++;
+						ProgresPerbar();
+						((dynamic)FrmMenu).ShellFiles(Account, $"{Result.Datas.Count}");
+						AddLog($"{Result.Datas.Count}. {lead.Name} {lead.Phone}", "Detail");
+					}
+					Session.Targets.RemoveAt(0);
+					if (Result.Datas.Count >= Session.TargetLimit)
+					{
+						AddLog($"The limit of {Session.TargetLimit} results is reached", "Done", true);
+						StopScrape();
+						return;
+					}
+				}
+
+				if (Session.NextUrl.IsNullOrEmpty())
+				{
+					AddLog("No next page: done", "Done", true);
+					StopScrape();
+					return;
+				}
+				var nextPageInterval = new RandomGenerator().RandomNumber(Session.Cfg.IntervalNextPageMin, Session.Cfg.IntervalNextPageMax);
+				ShowWaiting(nextPageInterval);
+				if (!await DelayAndCheckIsStillProcessing(nextPageInterval * 1000) || !Session.IsProcessing)
+				{
+					return;
+				}
+				Session.Page++;
+				Browser.WebView.Source = new Uri(Session.NextUrl);
+				ProcessList();
+			}
+			catch (Exception ex)
+			{
+				AddLog($"GetDetail => {ex.Message}", "Error", true);
+				StopScrape();
+			}
+		}
+
+		/// <summary>Formats the lead's phone; false when the settings leave the lead out.</summary>
+		private bool ApplyPhoneRules(Lead lead)
+		{
+			var cfg = Session.Cfg;
+			if (!cfg.PhoneFormat.IsNullOrEmpty() && lead.Phone.StartsWith("0"))
+			{
+				lead.Phone = cfg.PhoneFormat + lead.Phone.Substring(1);
+			}
+			return !(cfg.IsSaveOnlyHasPhone && lead.Phone.IsNullOrEmpty())
+				&& (cfg.FilterPhoneInitial.IsNullOrEmpty() || lead.Phone.StartsWith(cfg.FilterPhoneInitial));
+		}
+
+		/// <summary>The selector under the name in the code table, else the default.</summary>
+		private string Selector(string name, string defaultSelector)
+		{
+			var selector = App.ProsesCode(ToolId, name);
+			return selector.IsNullOrEmpty() ? defaultSelector : selector;
+		}
 		#endregion
 	}
 }

@@ -1,5 +1,4 @@
 using AngleSharp.Html.Parser;
-using Mapster;
 using Microsoft.Web.WebView2.Core;
 using Sunny.UI;
 using System;
@@ -86,7 +85,7 @@ namespace Obsalin
 
         private void BtnContinue_Click(object sender, EventArgs e)
         {
-            Invoke(useIt);
+            Invoke(Setup);
         }
 
         private async void BtnAddList_Click(object sender, EventArgs e)
@@ -202,15 +201,15 @@ namespace Obsalin
         {
             WaitCursor.To(this, p =>
             {
-                p.IsLoadImages.Checked = Session.IsLoadImages.ToBoolean();
+                p.IsLoadImages.Checked = Session.IsLoadImage.ToBoolean();
                 p.IsLoadImages.Enabled = false;
             });
-            Session.IsLoadImages = IsLoadImages.Checked.ToInt();
+            Session.IsLoadImage = IsLoadImages.Checked;
             await Session.SaveAsync(Account, ToolId, ToolName);
             WaitCursor.To(this, p =>
             {
                 p.IsLoadImages.Enabled = true;
-                p.IsLoadImages.Checked = Session.IsLoadImages.ToBoolean();
+                p.IsLoadImages.Checked = Session.IsLoadImage.ToBoolean();
             });
         }
 
@@ -238,7 +237,7 @@ namespace Obsalin
 
         private async void OnDriverInitiated()
         {
-
+            Driver = Browser.Driver;
         }
 
         private void OnResponseFiltered(object sender, ObsalinEventArgs e)
@@ -247,6 +246,8 @@ namespace Obsalin
 
         private void OnResultOpenUrl(object sender, string e)
         {
+            if (Browser?.WebView.IsDisposed != false)
+                SetupBrowser();
             Browser.WebView.Source = new Uri(e);
         }
 
@@ -273,6 +274,11 @@ namespace Obsalin
             {
                 Account = account;
                 FrmMenu = frmMenu;
+                Session = AppSession.Load(account, ToolId, ToolName) ?? new AppSession(ToolCode, ToolName, new AppSettings());
+                IsLastSessionNotCompleted = Session.IsProcessing;
+                LimitResults.Text = $"{Session.TargetLimit}";
+                IsDebug.Checked = Session.IsDebug;
+                IsLoadImages.Checked = Session.IsLoadImage;
 
                 BtnOtherOptions.Visible = Account.IsOwner;
                 MnClearCache.Visible = Account.IsOwner;
@@ -340,6 +346,18 @@ namespace Obsalin
             try
             {
                 Session.IsProcessing = true;
+                Session.ListId = SaveToList.SelectedValue?.ToInt() ?? 0;
+                Session.Page = 1;
+                Session.Targets = new List<LeadTarget>();
+                Session.ListIds = new List<string>();
+                Session.Results = Result.Datas = new List<Lead>();
+                Session.JmlInsert = Session.JmlUpdate = Session.JmlIgnored = 0;
+                Result.AdaPerubahan = true;
+                ButtonForProcessing();
+                if (Browser?.WebView.IsDisposed != false)
+                    SetupBrowser();
+                await OpenUrlUtama();
+                ProcessList();
             }
             catch (Exception ex)
             {
@@ -358,34 +376,47 @@ namespace Obsalin
                 Result?.Stop();
                 Driver?.DisposeAsync();
                 Browser?.DisposeBrowser();
+                SaveToMyObsaLin();
+                ButtonForRuning();
             });
         }
 
-        public async void SaveSession(bool SaveData = false)
+        public async void SaveSession(bool SaveToDb = false)
         {
-
+            Session.SetData(Result.Datas, Log.Datas);
+            await Session.SaveAsync(Account, ToolId, ToolName);
+            if (SaveToDb)
+                SaveToMyObsaLin();
         }
 
+        /// <summary>Saves the results that are not saved yet to the chosen list and counts them.</summary>
         public async void SaveToMyObsaLin()
         {
-
+            var leads = Session.Results.Skip(Session.JmlInsert + Session.JmlUpdate + Session.JmlIgnored).ToList();
+            if (Session.ListId == 0 || leads.Count == 0)
+                return;
+            var saved = await DataListHelper.SaveLeadsAsync(Account, Session.ListId, leads);
+            Session.JmlInsert += saved.Inserted;
+            Session.JmlUpdate += saved.Updated;
+            Session.JmlIgnored += saved.Ignored;
+            AddLog($"Saved to the list: {saved.Inserted} inserted, {saved.Updated} updated, {saved.Ignored} ignored", "List");
         }
 
         public async Task SetDataList(bool CallFromRefresh = false)
         {
             SaveToList.Enabled = BtnRefreshList.Enabled =
-                BtnAddList.Enabled = BtnToExport.Enabled = false;
+                BtnAddList.Enabled = BtnExportToExcel.Enabled = false;
             if (CallFromRefresh)
                 await DataListHelper.LoadAsync(Account);
             SaveToList.SetDataSource(DataListHelper.DataList, v => v.Name, v => v.Id);
-            SaveToList.SelectedValue = DataListHelper.DataList.SingleOrDefault(v => v.Id == Session.ListId);
+            SaveToList.SelectedValue = DataListHelper.DataList.SingleOrDefault(v => v.Id == Session.ListId)?.Id ?? 0;
             SaveToList.Enabled = BtnRefreshList.Enabled =
-                BtnAddList.Enabled = BtnToExport.Enabled = true;
+                BtnAddList.Enabled = BtnExportToExcel.Enabled = true;
         }
 
         public async void Start()
         {
-
+            StartScrape();
         }
 
         public void Stop()
@@ -400,6 +431,56 @@ namespace Obsalin
         public void ResetCount()
         {
             CountNewMessage = 0;
+        }
+
+        private void AddLog(string message, string tag, bool important = false)
+        {
+            Log.Datas.Add(new Log { Message = message, Tag = tag, Important = important });
+            Log.AdaPerubahan = true;
+        }
+
+        private int WaitingSeconds;
+
+        private void ShowWaiting(int seconds)
+        {
+            WaitingSeconds = seconds;
+            Waiting.Text = $"{seconds}";
+            Waiting.Visible = TimerWaiting.Enabled = seconds > 0;
+        }
+
+        private void frmProcesShow()
+        {
+            Waiting.Text = $"{--WaitingSeconds}";
+            if (WaitingSeconds <= 0)
+                StopTimerWaiting();
+        }
+
+        private async Task OpenUrlUtama()
+        {
+            Browser.Cfg.OpeningUrl = UrlUtama + GetCategoryId(Session.Category);
+            await Browser.InitBrowser();
+        }
+
+        /// <summary>The category's Id when it is one of the tool's categories, else the first one's.</summary>
+        private string GetCategoryId(string category)
+        {
+            var ids = GetCategory.GetListInOrderInBox(Account).Select(c => c.Id).ToList();
+            return ids.Contains(category) ? category : ids.FirstOrDefault();
+        }
+
+        private async void TimerToRunAction()
+        {
+            InitFilterUrlAll();
+            await Browser.InitDriver("");
+        }
+
+        private void FrmClickIn_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // a run cut off here is saved unfinished, so the next open offers to continue it
+            if (Session.IsProcessing)
+                SaveSession();
+            Session.IsProcessing = false;
+            timerSaveSetting.Enabled = timerSaveToDb.Enabled = false;
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Obsalin
     /// Holds one listed item as three strings that start as null and are stored exactly as
     /// assigned, with no validation.
     /// </summary>
-    public class DataList
+    public class LeadTarget
     {
         /// <summary>
         /// Hidden from the debugger so only the property form of each value is displayed.
@@ -51,7 +51,7 @@ namespace Obsalin
         /// Parameterless constructor, so the object can be built first and its properties filled
         /// afterwards.
         /// </summary>
-        public DataList()
+        public LeadTarget()
         {
         }
 
