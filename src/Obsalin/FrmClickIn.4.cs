@@ -115,9 +115,7 @@ namespace Obsalin
 				while (Session.Targets.Count > 0)
 				{
 					var target = Session.Targets[0];
-					var interval = new RandomGenerator().RandomNumber(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax);
-					ShowWaiting(interval);
-					if (!await DelayAndCheckIsStillProcessing(interval * 1000) || !Session.IsProcessing)
+					if (!await WaitInterval(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax))
 					{
 						return;
 					}
@@ -156,9 +154,7 @@ namespace Obsalin
 					StopScrape();
 					return;
 				}
-				var nextPageInterval = new RandomGenerator().RandomNumber(Session.Cfg.IntervalNextPageMin, Session.Cfg.IntervalNextPageMax);
-				ShowWaiting(nextPageInterval);
-				if (!await DelayAndCheckIsStillProcessing(nextPageInterval * 1000) || !Session.IsProcessing)
+				if (!await WaitInterval(Session.Cfg.IntervalNextPageMin, Session.Cfg.IntervalNextPageMax))
 				{
 					return;
 				}
@@ -171,6 +167,14 @@ namespace Obsalin
 				AddLog($"GetDetail => {ex.Message}", "Error", true);
 				StopScrape();
 			}
+		}
+
+		/// <summary>Waits from min to max seconds; false when the run was stopped meanwhile.</summary>
+		private async Task<bool> WaitInterval(int min, int max)
+		{
+			var interval = new RandomGenerator().RandomNumber(min, max);
+			ShowWaiting(interval);
+			return await DelayAndCheckIsStillProcessing(interval * 1000) && Session.IsProcessing;
 		}
 
 		/// <summary>Formats the lead's phone; false when the settings leave the lead out.</summary>
