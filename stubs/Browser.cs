@@ -93,13 +93,18 @@ namespace Obsalin
             WebView.Filtered += () => ResponseFiltered?.Invoke(this, new ObsalinEventArgs());
         }
 
-        /// <summary>Opens Cfg.OpeningUrl, then tells that the browser is up.</summary>
-        public Task InitBrowser()
+        /// <summary>Opens Cfg.OpeningUrl, then, once the view has its window as a browser needs, tells that the browser is up.</summary>
+        public async Task InitBrowser()
         {
             WebView.Source = new Uri(Cfg.OpeningUrl);
+            if (!WebView.IsHandleCreated)
+            {
+                var created = new TaskCompletionSource<bool>();
+                WebView.HandleCreated += (s, e) => created.TrySetResult(true);
+                await created.Task;
+            }
             BrowserInitiated?.Invoke();
             BrowserReady?.Invoke();
-            return Task.CompletedTask;
         }
 
         public Task InitDriver(string url)

@@ -185,7 +185,9 @@ namespace Obsalin.Tests
             });
             tool.Click("BtnAddList");
             var lists = tool.Get<UIComboTreeView>("SaveToList");
-            await Ui.Until(() => lists.Items.Count == 1);
+            await Ui.Until(() => lists.Items.Count == 1 && tool.Get<Button>("BtnAddList").Enabled);
+            tool.Click("BtnRefreshList");
+            await Ui.Until(() => tool.Get<Button>("BtnRefreshList").Enabled && tool.Get<Button>("BtnAddList").Enabled);
             await tool.Run();
             Assert.Empty(DataListHelper.DataList.Single().Leads);
             lists.SelectedIndex = 0;

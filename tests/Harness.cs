@@ -18,6 +18,7 @@ namespace Obsalin.Tests
 
         private static Control Start()
         {
+            Control.CheckForIllegalCrossThreadCalls = true;
             Control marshal = null;
             var ready = new ManualResetEventSlim();
             var thread = new Thread(() =>

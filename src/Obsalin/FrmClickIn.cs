@@ -90,11 +90,11 @@ namespace Obsalin
 
         private async void BtnAddList_Click(object sender, EventArgs e)
         {
-            Task task1 = Task.Run(() => { using (WaitCursor.For(this)) BtnAddList.Enabled = false; });
+            Task task1 = Task.Run(() => { using (WaitCursor.For(this)) WaitCursor.To(this, p => p.BtnAddList.Enabled = false); });
             Task task2 = FrmAddList.TryShow(Account, SaveToList.SelectedValue?.ToInt() ?? 0,
                 x => { });
             await Task.WhenAll(task1, task2);
-            Task task3 = Task.Run(() => { using (WaitCursor.For(this)) BtnAddList.Enabled = true; });
+            Task task3 = Task.Run(() => { using (WaitCursor.For(this)) WaitCursor.To(this, p => p.BtnAddList.Enabled = true); });
             Task task4 = SetDataList();
             await Task.WhenAll(task3, task4);
         }
@@ -105,19 +105,19 @@ namespace Obsalin
             {
                 using (WaitCursor.For(this))
                 {
-                    BtnRefreshList.Enabled = false;
-                    BtnAddList.Enabled = false;
+                    WaitCursor.To(this, p => p.BtnRefreshList.Enabled = false);
+                    WaitCursor.To(this, p => p.BtnAddList.Enabled = false);
                 }
             });
 
             var taskData = SetDataList(true);
             await Task.WhenAll(taskRefresh, taskData);
-            Task task = Task.Run(() =>
+            await Task.Run(() =>
             {
                 using (WaitCursor.For(this))
                 {
-                    BtnRefreshList.Enabled = true;
-                    BtnAddList.Enabled = true;
+                    WaitCursor.To(this, p => p.BtnRefreshList.Enabled = true);
+                    WaitCursor.To(this, p => p.BtnAddList.Enabled = true);
                 }
             });
         }
@@ -199,12 +199,12 @@ namespace Obsalin
 
         private async void IsLoadImages_CheckedChanged(object sender, EventArgs e)
         {
+            Session.IsLoadImage = IsLoadImages.Checked;
             WaitCursor.To(this, p =>
             {
                 p.IsLoadImages.Checked = Session.IsLoadImage.ToBoolean();
                 p.IsLoadImages.Enabled = false;
             });
-            Session.IsLoadImage = IsLoadImages.Checked;
             await Session.SaveAsync(Account, ToolId, ToolName);
             WaitCursor.To(this, p =>
             {
@@ -224,9 +224,9 @@ namespace Obsalin
             {
                 Invoke(TimerToRunAction);
             }
-            catch
+            catch (Exception ex)
             {
-                // ignored
+                AddLog($"Browser.BrowserInitiated.ex => {ex.Message}", $"\r\nBrowserErr \r\n{StringHelper.SeparatorStar}", true);
             }
         }
 
