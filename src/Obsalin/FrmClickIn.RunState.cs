@@ -16,7 +16,7 @@ namespace Obsalin
         { 
             BtnContinue.Visible = false;
 
-            if (Session!.LastProcess == Module1.SERT(
+            if (Session.LastProcess == Module1.SERT(
                 "\u87a9r1r8d37bd2e4a746797r2827e20f93r",
                 927676454))
             {
@@ -56,7 +56,7 @@ namespace Obsalin
         }
         private void InitFilterUrlAll()
         {
-            if (string.IsNullOrEmpty(Session!.Cfg.FilterUrls) == false)
+            if (string.IsNullOrEmpty(Session.Cfg.FilterUrls) == false)
             {
                 var urls = Session.Cfg.FilterUrls.Split(
                     new[] { Module1.SERT(
@@ -64,7 +64,7 @@ namespace Obsalin
                         1158838352) }, 
                     StringSplitOptions.None);
 
-                Browser!.InitFilterUrl(
+                Browser.InitFilterUrl(
                     urls, 
                     CoreWebView2WebResourceContext.All);
             }
@@ -72,7 +72,7 @@ namespace Obsalin
 
         private void ButtonForRuning()
         {
-            Session!.IsStopScroll = true;
+            Session.IsStopScroll = true;
             Session.IsProcessing = false;
 
             Category.Enabled = true;
@@ -87,7 +87,7 @@ namespace Obsalin
             BtnProses.Enabled = true;
 
             Progres.Visible = false;
-            BtnExportToExcel.Visible = Result!.Datas.Count > 0;
+            BtnExportToExcel.Visible = Result.Datas.Count > 0;
 
             timerSaveSetting.Enabled = false;
             timerSaveToDb.Enabled = false;
