@@ -1,4 +1,4 @@
-// Stand-in for Z.ExtensionMethods (not served for net48): the two conversions that the plug-in calls.
+// Stand-in for Z.ExtensionMethods (not served for net48): the conversion that the plug-in calls.
 using System;
 
 namespace Z.ExtensionMethods
@@ -6,7 +6,5 @@ namespace Z.ExtensionMethods
     public static class ObjectExtensions
     {
         public static int ToInt(this object value) => Convert.ToInt32(value);
-
-        public static bool ToBoolean(this object value) => Convert.ToBoolean(value);
     }
 }

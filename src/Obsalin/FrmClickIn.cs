@@ -202,14 +202,14 @@ namespace Obsalin
             Session.IsLoadImage = IsLoadImages.Checked;
             WaitCursor.To(this, p =>
             {
-                p.IsLoadImages.Checked = Session.IsLoadImage.ToBoolean();
+                p.IsLoadImages.Checked = Session.IsLoadImage;
                 p.IsLoadImages.Enabled = false;
             });
             await Session.SaveAsync(Account, ToolId, ToolName);
             WaitCursor.To(this, p =>
             {
                 p.IsLoadImages.Enabled = true;
-                p.IsLoadImages.Checked = Session.IsLoadImage.ToBoolean();
+                p.IsLoadImages.Checked = Session.IsLoadImage;
             });
         }
 
