@@ -309,7 +309,7 @@ namespace Obsalin
                 step = 1;
                 var sessionFolder = $"{App.PathSessions}{Account.Code}{Account.Id}ꈱ";
                 var categoryId = GetCategoryId(Session.Category);
-                var url = UrlUtama + "" + categoryId;
+                var url = UrlUtama + categoryId;
 
                 var cfg = new ObsalinBrowserConfig
                 {
@@ -362,8 +362,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 Invoke(() => Progres.Value = 0);
-                TaskMessageBox.Show($"Error => {ex.Message} \r\n{StringHelper.SeparatorStar}", "" +
-                    $"Scrape.Start", MessageBoxIcon.Error);
+                TaskMessageBox.Show($"Error => {ex.Message} \r\n{StringHelper.SeparatorStar}",
+                    "Scrape.Start", MessageBoxIcon.Error);
             }
         }
 
