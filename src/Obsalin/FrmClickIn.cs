@@ -215,7 +215,7 @@ namespace Obsalin
 
         private void TimerWaiting_Tick(object sender, EventArgs e)
         {
-            Invoke(frmProcesShow);
+            Invoke(CountDownWaiting);
         }
 
         private void OnBrowserInitiated()
@@ -448,7 +448,7 @@ namespace Obsalin
             Waiting.Visible = TimerWaiting.Enabled = seconds > 0;
         }
 
-        private void frmProcesShow()
+        private void CountDownWaiting()
         {
             Waiting.Text = $"{--WaitingSeconds}";
             if (WaitingSeconds <= 0)
