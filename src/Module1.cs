@@ -18,10 +18,9 @@ internal class Module1
 			return null;
 		}
 		StringBuilder builder = new StringBuilder();
-		string source = text;
-		for (int index = 0; index < source.Length; index++)
+		for (int index = 0; index < text.Length; index++)
 		{
-			char current = source[index];
+			char current = text[index];
 			builder.Append((char)(current ^ key));
 		}
 		return builder.ToString();
